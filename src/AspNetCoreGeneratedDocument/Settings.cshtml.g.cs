@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_Account_Dashboard_Settings), @"mvc.1.0.view", @"/Views/Account/Dashboard/Settings.cshtml")]
 #pragma warning disable 1591
 
 namespace AspNetCoreGeneratedDocument

@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_Account_Dashboard_Profile), @"mvc.1.0.view", @"/Views/Account/Dashboard/Profile.cshtml")]
 #pragma warning disable 1591
 
 namespace AspNetCoreGeneratedDocument
@@ -872,7 +873,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 377 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.FacebookUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}\" target=\"_blank\">{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.FacebookUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}</a>"));
 
 #line default
 #line hidden
@@ -884,7 +885,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 380 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.TwitterUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}\" target=\"_blank\">{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.TwitterUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}</a>"));
 
 #line default
 #line hidden
@@ -896,7 +897,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 383 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.LinkedInUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}\" target=\"_blank\">{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.LinkedInUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}</a>"));
 
 #line default
 #line hidden
@@ -908,7 +909,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 386 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.InstagramUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}\" target=\"_blank\">{global::System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.InstagramUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}</a>"));
 
 #line default
 #line hidden
