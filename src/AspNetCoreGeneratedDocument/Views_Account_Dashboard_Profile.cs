@@ -310,7 +310,7 @@ WriteLiteral("                    ");
 BeginAddHtmlAttributeValues(__tagHelperExecutionContext, "action", 1, global::Microsoft.AspNetCore.Razor.TagHelpers.HtmlAttributeValueStyle.DoubleQuotes);
 #nullable restore
 #line 109 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-AddHtmlAttributeValue("", 4703, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, action = "accept", controller = "Profile" }), 4703, 121, false);
+AddHtmlAttributeValue("", 4703, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, decision = "accept", controller = "Profile" }), 4703, 121, false);
 
 #line default
 #line hidden
@@ -342,7 +342,7 @@ AddHtmlAttributeValue("", 4703, Url.Action("AcceptOrDenyPending", "imgur", new {
 BeginAddHtmlAttributeValues(__tagHelperExecutionContext, "action", 1, global::Microsoft.AspNetCore.Razor.TagHelpers.HtmlAttributeValueStyle.DoubleQuotes);
 #nullable restore
 #line 113 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-AddHtmlAttributeValue("", 4990, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, action = "deny", controller = "Profile" }), 4990, 119, false);
+AddHtmlAttributeValue("", 4990, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, decision = "deny", controller = "Profile" }), 4990, 119, false);
 
 #line default
 #line hidden
@@ -384,7 +384,7 @@ WriteLiteral("                    ");
 BeginAddHtmlAttributeValues(__tagHelperExecutionContext, "action", 1, global::Microsoft.AspNetCore.Razor.TagHelpers.HtmlAttributeValueStyle.DoubleQuotes);
 #nullable restore
 #line 118 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-AddHtmlAttributeValue("", 5330, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, action = "cancel", controller = "Profile" }), 5330, 121, false);
+AddHtmlAttributeValue("", 5330, Url.Action("AcceptOrDenyPending", "imgur", new { sender = Model.User?.UserName, decision = "cancel", controller = "Profile" }), 5330, 121, false);
 
 #line default
 #line hidden

@@ -1,5 +1,7 @@
+using System.Security.Claims;
 using DormBuddy.Data;
 using DormBuddy.Models;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 
 var builder = WebApplication.CreateBuilder(args);
@@ -8,6 +10,11 @@ builder.Services.AddDbContext<ApplicationDbContext>(options =>
     options.UseSqlite(builder.Configuration.GetConnectionString("DefaultConnection")));
 builder.Services.AddDefaultIdentity<ApplicationUser>(options => options.SignIn.RequireConfirmedAccount = false)
     .AddEntityFrameworkStores<ApplicationDbContext>();
+builder.Services.ConfigureApplicationCookie(options =>
+{
+    options.Events.OnSigningIn = context => SetOnlineAsync(context.HttpContext, context.Principal, true);
+    options.Events.OnSigningOut = context => SetOnlineAsync(context.HttpContext, context.HttpContext.User, false);
+});
 builder.Services.AddSingleton<TimeZoneService>();
 builder.Services.AddControllersWithViews();
 builder.Services.AddRazorPages();
@@ -30,3 +37,20 @@ app.MapControllerRoute(
 app.MapRazorPages();
 
 app.Run();
+
+// Keeps the user's online status and last sign-in (UTC) that the Profile page shows.
+static async Task SetOnlineAsync(HttpContext httpContext, ClaimsPrincipal? principal, bool online)
+{
+    var userManager = httpContext.RequestServices.GetRequiredService<UserManager<ApplicationUser>>();
+    var user = principal == null ? null : await userManager.GetUserAsync(principal);
+    if (user == null)
+    {
+        return;
+    }
+    user.IsOnline = online;
+    if (online)
+    {
+        user.LastLogin = DateTime.UtcNow;
+    }
+    await userManager.UpdateAsync(user);
+}

@@ -14,5 +14,12 @@ namespace DormBuddy.Data
         public DbSet<Profile_PostsModel> ProfilePosts { get; set; }
         public DbSet<ExpenseModel> Expenses { get; set; }
         public DbSet<GroupMemberModel> GroupMembers { get; set; }
+        public DbSet<FriendModel> Friends { get; set; }
+
+        // every friendship, request or block between two users, either way
+        public IQueryable<FriendModel> FriendsBetween(string userId, string otherId)
+        {
+            return Friends.Where(f => (f.UserId == userId && f.FriendId == otherId) || (f.UserId == otherId && f.FriendId == userId));
+        }
     }
 }

@@ -6,5 +6,8 @@ namespace DormBuddy.Models
     {
         public string? FirstName { get; set; }
         public string? LastName { get; set; }
+        // last sign-in, in UTC
+        public DateTime? LastLogin { get; set; }
+        public bool IsOnline { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace DormBuddy.Models
         // the author
         public string UserId { get; set; } = "";
         public ApplicationUser? User { get; set; }
+        // whose profile it stands on
+        public string TargetUserId { get; set; } = "";
         public string Message { get; set; } = "";
         // in UTC
         public DateTime CreatedAt { get; set; }

@@ -19,5 +19,7 @@ namespace DormBuddy.Models
         public string? LinkedInUrl { get; set; }
         public string? InstagramUrl { get; set; }
         public bool Verified { get; set; }
+        // an id that TimeZoneInfo knows
+        public string TimeZone { get; set; } = "UTC";
     }
 }

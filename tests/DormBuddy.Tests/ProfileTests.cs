@@ -1,0 +1,112 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace DormBuddy.Tests
+{
+    public class ProfileTests : IClassFixture<AppFactory>
+    {
+        private const string NotAllowed = "Your are not allowed to view this page!";
+        private readonly AppFactory factory;
+
+        public ProfileTests(AppFactory factory) => this.factory = factory;
+
+        private static Task<string> ProfileAsync(HttpClient client, string userName)
+        {
+            return client.GetStringAsync("/Account/Profile?username=" + Uri.EscapeDataString(userName));
+        }
+
+        private static Task<HttpResponseMessage> ActAsync(HttpClient client, string action, string userName)
+        {
+            return client.GetAsync($"/imgur/{action}?username=" + Uri.EscapeDataString(userName));
+        }
+
+        // Submits the Profile page's form for this decision, as the browser does (that form has no token).
+        private static async Task<string> DecideAsync(HttpClient client, string userName, string decision)
+        {
+            var html = await ProfileAsync(client, userName);
+            var action = Regex.Match(html, $"<form action=\"([^\"]*decision={decision}[^\"]*)\"").Groups[1].Value;
+            Assert.NotEmpty(action);
+            var response = await client.PostAsync(WebUtility.HtmlDecode(action), new FormUrlEncodedContent(new Dictionary<string, string>()));
+            return await response.Content.ReadAsStringAsync();
+        }
+
+        [Fact]
+        public async Task ShowsOwnProfileAndAnothers()
+        {
+            var (alice, aliceName) = await factory.RegisterAsync("alice");
+            var (_, bobName) = await factory.RegisterAsync("bob");
+
+            var own = await alice.GetStringAsync("/Account/Profile");
+            Assert.Contains("@" + aliceName, own);
+            Assert.Contains("Settings?page=ProfileSettings", own);
+            Assert.DoesNotContain("/imgur/AddFriend", own);
+            Assert.Matches(@"status-box online"">\s+Online", own);
+            Assert.DoesNotContain("<td>Never</td>", own);
+
+            var other = await ProfileAsync(alice, bobName);
+            Assert.Contains("@" + bobName, other);
+            Assert.Contains("/imgur/AddFriend?username=", other);
+            Assert.Contains("Currently no friends!", other);
+
+            Assert.Equal(HttpStatusCode.NotFound, (await alice.GetAsync("/Account/Profile?username=nobody")).StatusCode);
+        }
+
+        [Fact]
+        public async Task AcceptedRequestMakesFriendsOnBothSidesUntilUnfriended()
+        {
+            var (alice, aliceName) = await factory.RegisterAsync("alice");
+            var (bob, bobName) = await factory.RegisterAsync("bob");
+
+            await ActAsync(alice, "AddFriend", bobName);
+            Assert.Contains("decision=cancel", await ProfileAsync(alice, bobName));
+
+            var bobSees = await DecideAsync(bob, aliceName, "accept");
+            Assert.Contains("/imgur/RemoveFriend", bobSees);
+            Assert.Contains($"data-username=\"{bobName}\"", bobSees);
+            var aliceSees = await ProfileAsync(alice, bobName);
+            Assert.Contains("/imgur/RemoveFriend", aliceSees);
+            Assert.Contains("Friends (1)", aliceSees);
+            Assert.Contains($"data-username=\"{aliceName}\"", aliceSees);
+
+            await ActAsync(alice, "RemoveFriend", bobName);
+            Assert.Contains("/imgur/AddFriend", await ProfileAsync(bob, aliceName));
+            Assert.Contains("Currently no friends!", await ProfileAsync(alice, bobName));
+        }
+
+        [Theory]
+        [InlineData("deny")]
+        [InlineData("cancel")]
+        public async Task DeniedOrCancelledRequestIsDropped(string decision)
+        {
+            var (alice, aliceName) = await factory.RegisterAsync("alice");
+            var (bob, bobName) = await factory.RegisterAsync("bob");
+            await ActAsync(alice, "AddFriend", bobName);
+
+            var page = decision == "deny" ? await DecideAsync(bob, aliceName, decision) : await DecideAsync(alice, bobName, decision);
+
+            Assert.Contains("/imgur/AddFriend", page);
+            Assert.Contains("/imgur/AddFriend", await ProfileAsync(alice, bobName));
+            Assert.Contains("/imgur/AddFriend", await ProfileAsync(bob, aliceName));
+        }
+
+        [Fact]
+        public async Task BlockHidesBothSidesUntilUnblocked()
+        {
+            var (alice, aliceName) = await factory.RegisterAsync("alice");
+            var (bob, bobName) = await factory.RegisterAsync("bob");
+            await ActAsync(alice, "AddFriend", bobName);
+
+            var aliceSees = await (await ActAsync(alice, "BlockUser", bobName)).Content.ReadAsStringAsync();
+            Assert.Contains("/imgur/UnblockUser", aliceSees);
+            Assert.Contains(NotAllowed, aliceSees);
+            var bobSees = await ProfileAsync(bob, aliceName);
+            Assert.Contains(NotAllowed, bobSees);
+            Assert.DoesNotContain("/imgur/", bobSees);
+            Assert.DoesNotContain("decision=", bobSees);
+
+            await ActAsync(alice, "UnblockUser", bobName);
+            Assert.Contains("/imgur/AddFriend", await ProfileAsync(alice, bobName));
+            Assert.Contains("/imgur/AddFriend", await ProfileAsync(bob, aliceName));
+        }
+    }
+}
