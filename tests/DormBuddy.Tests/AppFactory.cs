@@ -40,6 +40,12 @@ namespace DormBuddy.Tests
             return await client.PostAsync(postUrl ?? pageUrl, new FormUrlEncodedContent(fields));
         }
 
+        // Saves a settings section through the form that LoadSettings gives.
+        public static Task<HttpResponseMessage> SaveSettingsAsync(HttpClient client, string page, Dictionary<string, string> fields)
+        {
+            return PostFormAsync(client, "/Account/LoadSettings?settingsPage=" + page, fields, "/Account/Save" + page);
+        }
+
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);

@@ -90,6 +90,17 @@ namespace DormBuddy.Tests
         }
 
         [Fact]
+        public async Task PrivateProfileIsHiddenFromOthersOnly()
+        {
+            var (alice, aliceName) = await factory.RegisterAsync("alice");
+            var (bob, _) = await factory.RegisterAsync("bob");
+            await AppFactory.SaveSettingsAsync(alice, "PrivacySettings", new() { ["ProfileVisibleToPublic"] = "false" });
+
+            Assert.Contains("Profile is set to not be visible to the public!", await ProfileAsync(bob, aliceName));
+            Assert.Contains("id=\"profileTabs\"", await alice.GetStringAsync("/Account/Profile"));
+        }
+
+        [Fact]
         public async Task BlockHidesBothSidesUntilUnblocked()
         {
             var (alice, aliceName) = await factory.RegisterAsync("alice");

@@ -10,14 +10,18 @@ namespace DormBuddy.Controllers
     [Authorize]
     public class AccountController : Controller
     {
+        private static readonly string[] SettingsPages = { "GeneralSettings", "AccountSettings", "PrivacySettings", "ProfileSettings" };
+
         private readonly ApplicationDbContext _context;
         private readonly UserManager<ApplicationUser> _userManager;
+        private readonly SignInManager<ApplicationUser> _signInManager;
         private readonly TimeZoneService _timeZoneService;
 
-        public AccountController(ApplicationDbContext context, UserManager<ApplicationUser> userManager, TimeZoneService timeZoneService)
+        public AccountController(ApplicationDbContext context, UserManager<ApplicationUser> userManager, SignInManager<ApplicationUser> signInManager, TimeZoneService timeZoneService)
         {
             _context = context;
             _userManager = userManager;
+            _signInManager = signInManager;
             _timeZoneService = timeZoneService;
         }
 
@@ -67,6 +71,89 @@ namespace DormBuddy.Controllers
                 ? _timeZoneService.getCurrentTimeFromUTC(user.LastLogin.Value, viewerTimeZone).ToString("g")
                 : "Never";
             return View("Dashboard/Profile", profile);
+        }
+
+        public IActionResult Settings(string? page)
+        {
+            ViewBag.LoadPage = page;
+            return View("Dashboard/Settings");
+        }
+
+        [HttpGet]
+        public async Task<IActionResult> LoadSettings(string settingsPage, string? errorMessage)
+        {
+            if (!SettingsPages.Contains(settingsPage))
+            {
+                return NotFound();
+            }
+            ViewBag.ErrorMessage = errorMessage;
+            return PartialView("Dashboard/" + settingsPage, await CurrentProfileAsync());
+        }
+
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public async Task<IActionResult> SaveGeneralSettings()
+        {
+            var profile = await CurrentProfileAsync();
+            await TryUpdateModelAsync(profile, "", p => p.TimeZone, p => p.Preferred_Language);
+            if (!TimeZoneInfo.TryFindSystemTimeZoneById(profile.TimeZone ?? "", out _))
+            {
+                return SettingsPage("GeneralSettings", $"Unknown time zone: {profile.TimeZone}");
+            }
+            await _context.SaveChangesAsync();
+            return SettingsPage("GeneralSettings");
+        }
+
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public async Task<IActionResult> SaveAccountSettings(string? firstName, string? lastName, string email)
+        {
+            var user = (await _userManager.GetUserAsync(User))!;
+            user.FirstName = firstName;
+            user.LastName = lastName;
+            var emailChanged = user.Email != email;
+            var result = emailChanged ? await _userManager.SetEmailAsync(user, email) : await _userManager.UpdateAsync(user);
+            if (!result.Succeeded)
+            {
+                return SettingsPage("AccountSettings", string.Join(" ", result.Errors.Select(e => e.Description)));
+            }
+            if (emailChanged)
+            {
+                // a new email renews the security stamp, which the sign-in cookie must carry
+                await _signInManager.RefreshSignInAsync(user);
+            }
+            return SettingsPage("AccountSettings");
+        }
+
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public async Task<IActionResult> SavePrivacySettings()
+        {
+            var profile = await CurrentProfileAsync();
+            await TryUpdateModelAsync(profile, "", p => p.ProfileVisibleToPublic);
+            await _context.SaveChangesAsync();
+            return SettingsPage("PrivacySettings");
+        }
+
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public async Task<IActionResult> SaveProfileSettings()
+        {
+            var profile = await CurrentProfileAsync();
+            await TryUpdateModelAsync(profile, "", p => p.Bio, p => p.ProfileImageUrl, p => p.BannerImageUrl, p => p.DateOfBirth,
+                p => p.JobTitle, p => p.CompanyName, p => p.SchoolName, p => p.FacebookUrl, p => p.TwitterUrl, p => p.LinkedInUrl, p => p.InstagramUrl);
+            await _context.SaveChangesAsync();
+            return SettingsPage("ProfileSettings");
+        }
+
+        private IActionResult SettingsPage(string page, string? errorMessage = null)
+        {
+            return RedirectToAction("Settings", new { page, errorMessage });
+        }
+
+        private async Task<UserProfile> CurrentProfileAsync()
+        {
+            return await GetProfileAsync((await _userManager.GetUserAsync(User))!);
         }
 
         private async Task<string> FriendshipStatusAsync(string viewerId, string userId)
