@@ -31,6 +31,8 @@ using (var scope = app.Services.CreateScope())
     scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Database.EnsureCreated();
 }
 
+// money shows in dollars whatever the server's locale
+app.UseRequestLocalization("en-US");
 app.UseStaticFiles();
 app.UseRouting();
 app.UseAuthentication();

@@ -21,7 +21,7 @@ namespace DormBuddy.Tests
         {
             var client = CreateClient();
             var userName = $"{name}-{Guid.NewGuid():N}@example.test";
-            var response = await PostFormAsync(client, "/Identity/Account/Register", new()
+            var response = await PostFormAsync(client, "/Identity/Account/Register", new Dictionary<string, string>
             {
                 ["Input.Email"] = userName,
                 ["Input.Password"] = Password,
@@ -33,11 +33,11 @@ namespace DormBuddy.Tests
         }
 
         // Opens a page as a browser would, then posts a form with that page's antiforgery token.
-        public static async Task<HttpResponseMessage> PostFormAsync(HttpClient client, string pageUrl, Dictionary<string, string> fields, string? postUrl = null)
+        public static async Task<HttpResponseMessage> PostFormAsync(HttpClient client, string pageUrl, IEnumerable<KeyValuePair<string, string>> fields, string? postUrl = null)
         {
             var html = await client.GetStringAsync(pageUrl);
-            fields["__RequestVerificationToken"] = Regex.Match(html, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-            return await client.PostAsync(postUrl ?? pageUrl, new FormUrlEncodedContent(fields));
+            var token = Regex.Match(html, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            return await client.PostAsync(postUrl ?? pageUrl, new FormUrlEncodedContent(fields.Append(KeyValuePair.Create("__RequestVerificationToken", token))));
         }
 
         // Saves a settings section through the form that LoadSettings gives.

@@ -14,6 +14,7 @@ namespace DormBuddy.Data
         public DbSet<Profile_PostsModel> ProfilePosts { get; set; }
         public DbSet<ExpenseModel> Expenses { get; set; }
         public DbSet<GroupMemberModel> GroupMembers { get; set; }
+        public DbSet<GroupModel> Groups { get; set; }
         public DbSet<FriendModel> Friends { get; set; }
 
         // every friendship, request or block between two users, either way
