@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -98,6 +99,31 @@ namespace DormBuddy.Tests
 
             Assert.Contains("Profile is set to not be visible to the public!", await ProfileAsync(bob, aliceName));
             Assert.Contains("id=\"profileTabs\"", await alice.GetStringAsync("/Account/Profile"));
+        }
+
+        [Fact]
+        public async Task PostAndReplyShowInTheViewersTimeZone()
+        {
+            var (alice, _) = await factory.RegisterAsync("alice");
+            var (bob, bobName) = await factory.RegisterAsync("bob");
+            await AppFactory.SaveSettingsAsync(bob, "GeneralSettings", new() { ["TimeZone"] = "Asia/Tokyo" });
+            var profileUrl = "/Account/Profile?username=" + Uri.EscapeDataString(bobName);
+            Task<HttpResponseMessage> PostAsync(HttpClient client, string message, string replyId) => AppFactory.PostFormAsync(
+                client, profileUrl, new Dictionary<string, string> { ["message"] = message, ["Reply_Id"] = replyId, ["targetUsername"] = bobName }, "/imgur/ProfilePostArea");
+
+            var before = DateTime.UtcNow;
+            await PostAsync(alice, "Hello from Alice", "-1");
+            await PostAsync(alice, " ", "-1");
+            var postId = Regex.Match(await bob.GetStringAsync(profileUrl), "data-post-id=\"(\\d+)\"").Groups[1].Value;
+            var page = await (await PostAsync(bob, "Hi Alice", postId)).Content.ReadAsStringAsync();
+            var after = DateTime.UtcNow;
+
+            Assert.Single(Regex.Matches(page, "data-post-id="));
+            Assert.Matches($"<div class=\"replies mt-3\" id=\"replies-for-{postId}\">\\s*<div class=\"card mb-2 ms-3\">\\s*<div class=\"card-body\">\\s*<h6 class=\"card-title\">{Regex.Escape(bobName)}</h6>\\s*<p class=\"card-text\">Hi Alice</p>", page);
+            var tokyo = TimeZoneInfo.FindSystemTimeZoneById("Asia/Tokyo");
+            var shown = new[] { before, after }.Select(t => TimeZoneInfo.ConvertTimeFromUtc(t, tokyo).ToString("g", new CultureInfo("en-US")));
+            var text = WebUtility.HtmlDecode(page);
+            Assert.Contains(shown, t => text.Contains("Posted " + t) && text.Contains("Replied " + t));
         }
 
         [Fact]
