@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Web;
 
 namespace DormBuddy.Tests
@@ -15,6 +16,8 @@ namespace DormBuddy.Tests
             var (client, _) = await factory.RegisterAsync();
             var html = await client.GetStringAsync("/Account/Settings?page=ProfileSettings");
             Assert.Contains("var initialPage = 'ProfileSettings'", html);
+            // only the fallback for no page loads General Settings, so no second load races the named one
+            Assert.Single(Regex.Matches(html, @"loadSettings\('GeneralSettings'\);"));
             Assert.Contains("url: '/Account/LoadSettings'", html);
             Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/Account/LoadSettings?settingsPage=Nothing")).StatusCode);
         }
