@@ -7,7 +7,7 @@ namespace DormBuddy.Tests
         public AccountTests(AppFactory factory) => this.factory = factory;
 
         [Fact]
-        public async Task RegisteredUserGetsDashboardAndAnonymousIsSentToLogin()
+        public async Task RegisteredUserGetsDashboardSignsOutAndSignsInAgain()
         {
             var (client, userName) = await factory.RegisterAsync();
             var html = await client.GetStringAsync("/Account/Dashboard");
@@ -15,8 +15,17 @@ namespace DormBuddy.Tests
             foreach (var link in new[] { "/Account/Profile", "/Expenses/Index", "/Groups/Index", "/Account/Settings" })
                 Assert.Contains($"href=\"{link}\"", html);
 
-            var anonymous = await factory.CreateClient().GetAsync("/Account/Dashboard");
-            Assert.Equal("/Identity/Account/Login", anonymous.RequestMessage!.RequestUri!.AbsolutePath);
+            // the layout's Log out form
+            var signedOut = await AppFactory.PostFormAsync(client, "/Account/Dashboard", new Dictionary<string, string>(), "/Identity/Account/Logout?returnUrl=%2F");
+            Assert.Equal("/Identity/Account/Login", signedOut.RequestMessage!.RequestUri!.AbsolutePath);
+            Assert.Equal("/Identity/Account/Login", (await client.GetAsync("/Account/Dashboard")).RequestMessage!.RequestUri!.AbsolutePath);
+
+            var signedIn = await AppFactory.PostFormAsync(client, "/Identity/Account/Login", new Dictionary<string, string>
+            {
+                ["Input.Email"] = userName,
+                ["Input.Password"] = AppFactory.Password,
+            });
+            Assert.Contains("<title>Dashboard - DormBuddy</title>", await signedIn.Content.ReadAsStringAsync());
         }
     }
 }

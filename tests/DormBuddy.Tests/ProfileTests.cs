@@ -35,7 +35,7 @@ namespace DormBuddy.Tests
         public async Task ShowsOwnProfileAndAnothers()
         {
             var (alice, aliceName) = await factory.RegisterAsync("alice");
-            var (_, bobName) = await factory.RegisterAsync("bob");
+            var (bob, bobName) = await factory.RegisterAsync("bob");
 
             var own = await alice.GetStringAsync("/Account/Profile");
             Assert.Contains("@" + aliceName, own);
@@ -48,6 +48,8 @@ namespace DormBuddy.Tests
             Assert.Contains("@" + bobName, other);
             Assert.Contains("/imgur/AddFriend?username=", other);
             Assert.Contains("Currently no friends!", other);
+            await AppFactory.PostFormAsync(bob, "/Account/Dashboard", new Dictionary<string, string>(), "/Identity/Account/Logout");
+            Assert.Matches(@"status-box offline"">\s+Offline", await ProfileAsync(alice, bobName));
 
             Assert.Equal(HttpStatusCode.NotFound, (await alice.GetAsync("/Account/Profile?username=nobody")).StatusCode);
         }
