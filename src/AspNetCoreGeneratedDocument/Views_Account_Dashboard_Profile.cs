@@ -1037,7 +1037,7 @@ WriteAttributeValue("", 20399, friend?.ProfileImageUrl, 20399, 24, false);
         // Use event delegation to handle clicks on dynamically generated elements
         $(document).on(""click"", "".friend-card"", function () {
             let uname = $(this).data(""username"");
-            window.location.href = ""profile?username="" + uname;
+            window.location.href = ""profile?username="" + encodeURIComponent(uname);
         });
 
         $(document).on(""click"", "".ViewAllFriends"", function() {
