@@ -873,7 +873,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 377 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.FacebookUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.FacebookUrl) ? "Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.FacebookUrl)}</a>"));
 
 #line default
 #line hidden
@@ -885,7 +885,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 380 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.TwitterUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.TwitterUrl) ? "Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.TwitterUrl)}</a>"));
 
 #line default
 #line hidden
@@ -897,7 +897,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 383 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.LinkedInUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.LinkedInUrl) ? "Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.LinkedInUrl)}</a>"));
 
 #line default
 #line hidden
@@ -909,7 +909,7 @@ WriteLiteral("                    </div>\n\n                </div>\n\n          
                                     <td>");
 #nullable restore
 #line 386 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                                   Write(string.IsNullOrWhiteSpace(Model.InstagramUrl) ? (object)"Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}</a>"));
+                                   Write(string.IsNullOrWhiteSpace(Model.InstagramUrl) ? "Not Provided" : Html.Raw($"<a href=\"{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}\" target=\"_blank\">{System.Text.Encodings.Web.HtmlEncoder.Default.Encode(Model.InstagramUrl)}</a>"));
 
 #line default
 #line hidden
