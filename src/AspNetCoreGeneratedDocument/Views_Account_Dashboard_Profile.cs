@@ -212,7 +212,6 @@ WriteLiteral("\n");
 #line 72 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
              if (User?.Identity?.Name != Model.User?.UserName)
             {
-                var buttonStatus = friendshipStatus;
 
 #line default
 #line hidden
@@ -220,7 +219,7 @@ WriteLiteral("\n");
 WriteLiteral("            <!-- Add/Remove/Block/Unblock buttons go here -->\n            <div style=\"display: flex; justify-content: left; gap: 15px; padding-left:5%;\">\n                \n                <!-- check for pending -->\n\n");
 #nullable restore
 #line 79 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
-                    if (buttonStatus == "blocked")
+                    if (friendshipStatus == "blocked")
                     {
 
 #line default
@@ -238,7 +237,7 @@ WriteLiteral("\"\n                        onclick=\"navigateToFriendAction(this)
 #nullable restore
 #line 85 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
                     }
-                    else if (buttonStatus == "friends")
+                    else if (friendshipStatus == "friends")
                     {
 
 #line default
@@ -264,7 +263,7 @@ WriteLiteral("\"\n                        onclick=\"navigateToFriendAction(this)
 #nullable restore
 #line 96 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
                     }
-                    else if (buttonStatus == "not friends")
+                    else if (friendshipStatus == "not friends")
                     {
 
 #line default
@@ -290,7 +289,7 @@ WriteLiteral("\"\n                        onclick=\"navigateToFriendAction(this)
 #nullable restore
 #line 107 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
                     }
-                    else if (buttonStatus == "pending_accept")
+                    else if (friendshipStatus == "pending_accept")
                     {
 
 #line default
@@ -364,7 +363,7 @@ AddHtmlAttributeValue("", 4990, Url.Action("AcceptOrDenyPending", "imgur", new {
 #nullable restore
 #line 116 "D:\ixveria\DormBuddy\DormBuddy\Views\Account\Dashboard\Profile.cshtml"
                     }
-                    else if (buttonStatus == "pending_other")
+                    else if (friendshipStatus == "pending_other")
                     {
 
 #line default
